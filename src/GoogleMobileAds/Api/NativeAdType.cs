@@ -1,0 +1,10 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Represents the available Native ad types.
+    /// </summary>
+    public enum NativeAdType
+    {
+        CustomTemplate
+    }
+}

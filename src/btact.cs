@@ -1,0 +1,19 @@
+using UnityEngine;
+using UnitySampleAssets.CrossPlatformInput;
+using UnityEngine.EventSystems;
+
+public class btact : MonoBehaviour {
+
+	string i;
+	void Start () {
+		// kasanum is read once at Start, so the index depends on when this wakes.
+		i=nodeact.kasanum.ToString();
+	}
+
+	public void SetUpState(string name)
+	{
+		// The parameter is overwritten, so the button is always buy plus the stored index.
+		name="buy"+i.ToString();
+		CrossPlatformInputManager.SetButtonUp(name);
+	}
+}
