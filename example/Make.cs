@@ -1,0 +1,60 @@
+// Small builders for the scenes: objects, components, texts and blank placeholder art and sound.
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Make
+{
+	public static GameObject Obj(string name, Transform parent = null, string tag = null)
+	{
+		var go = new GameObject(name);
+		if (parent != null) go.transform.SetParent(parent, false);
+		if (tag != null) go.tag = tag;
+		return go;
+	}
+
+	/// <summary>A new object holding one component of type T.</summary>
+	public static T Comp<T>(string name, Transform parent = null, string tag = null) where T : Component
+	{
+		return Obj(name, parent, tag).AddComponent<T>();
+	}
+
+	public static Text Text(string name, Transform parent = null, string text = "")
+	{
+		var t = Comp<Text>(name, parent);
+		t.text = text;
+		return t;
+	}
+
+	public static Sprite Sprite(string name, float width = 0.32f, float height = 0.32f)
+	{
+		return new Sprite { name = name, size = new Vector2(width, height) };
+	}
+
+	public static AudioClip Clip(string name) { return new AudioClip { name = name }; }
+
+	public static AudioSource Source(string name, Transform parent = null)
+	{
+		var s = Comp<AudioSource>(name, parent);
+		s.clip = Clip(name);
+		return s;
+	}
+
+	public static BoxCollider2D Box(GameObject go, float width, float height, bool trigger = true)
+	{
+		var box = go.AddComponent<BoxCollider2D>();
+		box.size = new Vector2(width, height);
+		box.isTrigger = trigger;
+		return box;
+	}
+
+	/// <summary>Marks a prefab: it stays out of frames and physics, and Instantiate clones it.</summary>
+	public static GameObject Prefab(GameObject go) { return Host.MakeAsset(go); }
+
+	public static T[] Many<T>(int count, Func<int, T> make)
+	{
+		var all = new T[count];
+		for (int i = 0; i < count; i++) all[i] = make(i);
+		return all;
+	}
+}

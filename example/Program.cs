@@ -1,0 +1,127 @@
+// The host's part: registers the two scene builders, loads "menu" and plays typed commands,
+// one a line, printing each Text and TextMesh whose text changed as "object: text".
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using UnitySampleAssets.CrossPlatformInput;
+
+public static class Example
+{
+	static readonly Dictionary<Component, string> shown = new Dictionary<Component, string>();
+	static readonly List<Action> everyFrame = new List<Action>();
+	static string scene;
+
+	public static void Main(string[] args)
+	{
+		Start(args.Length > 0 ? int.Parse(args[0]) : (int?)null);
+		string line;
+		while ((line = Console.ReadLine()) != null) Command(line);
+		PlayerPrefs.Save();
+	}
+
+	public static void Start(int? seed)
+	{
+		Host.Reset();
+		if (seed.HasValue) Host.Seed(seed.Value);
+		Host.RegisterScene("menu", () => Build(MenuScene.Build));
+		Host.RegisterScene("game", () => Build(GameScene.Build));
+		Host.LoadScene("menu");
+		Frame();
+		Report();
+	}
+
+	static void Build(Action build)
+	{
+		everyFrame.Clear();
+		build();
+	}
+
+	/// <summary>Runs an action after every frame of this scene: the animation events Unity's clips would send.</summary>
+	public static void EveryFrame(Action act) { everyFrame.Add(act); }
+
+	public static void Frame()
+	{
+		Host.Frame();
+		foreach (var act in everyFrame.ToList()) act();
+	}
+
+	public static void Run(float seconds)
+	{
+		for (int i = 0; i < Math.Round(seconds * 60); i++) Frame();
+	}
+
+	public static void Command(string line)
+	{
+		string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0) return;
+		string arg = words.Length > 1 ? words[1] : "";
+		switch (words[0])
+		{
+			case "wait":
+				Run(float.Parse(arg, CultureInfo.InvariantCulture));
+				break;
+			case "key":
+				KeyCode key = arg == "t" ? KeyCode.T : KeyCode.Space;
+				Host.SetKey(key, true);
+				Frame();
+				Host.SetKey(key, false);
+				Frame();
+				Run(0.25f);
+				break;
+			case "click":
+				Host.SetMouse(true);
+				Frame();
+				Host.SetMouse(false);
+				Frame();
+				Run(0.25f);
+				break;
+			case "button":
+				var button = Host.FindAll<Button>().FirstOrDefault(b => b.gameObject.name == arg && b.gameObject.activeInHierarchy);
+				if (button == null) Console.WriteLine("no button " + arg);
+				else button.onClick.Invoke();
+				Frame();
+				Run(0.25f);
+				break;
+			case "background":
+			case "foreground":
+				Host.SendAll("OnApplicationPause", words[0] == "background");
+				Frame();
+				break;
+			default:
+				CrossPlatformInputManager.SetButtonDown(words[0]);
+				Frame();
+				CrossPlatformInputManager.SetButtonUp(words[0]);
+				Frame();
+				Run(0.25f);
+				break;
+		}
+		Report();
+	}
+
+	static void Report()
+	{
+		if (scene != Host.SceneName)
+		{
+			scene = Host.SceneName;
+			shown.Clear();
+			Console.WriteLine("scene: " + scene);
+		}
+		var texts = Host.FindAll<Text>().Select(t => ((Component)t, t.text))
+			.Concat(Host.FindAll<TextMesh>().Select(t => ((Component)t, t.text))).ToList();
+		foreach (var (c, text) in texts)
+		{
+			string before;
+			if (!shown.TryGetValue(c, out before)) before = "";
+			if (text != before) Console.WriteLine(c.gameObject.name + ": " + text.Replace("\n", "\\n"));
+			shown[c] = text;
+		}
+		foreach (var c in shown.Keys.Where(c => c == null).ToList())
+		{
+			if (shown[c] != "") Console.WriteLine(c.gameObject.name + " removed");
+			shown.Remove(c);
+		}
+	}
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// Looked up by horiguageact; it holds nothing.
+public class HudControl : MonoBehaviour {
+}
