@@ -70,6 +70,7 @@ namespace UnityEngine
 			{
 				if (c is Transform) continue;
 				var nc = (Component)Activator.CreateInstance(c.GetType(), true);
+				if (c is Behaviour b) ((Behaviour)nc).enabled = b.enabled;
 				go.Attach(nc);
 				map[c] = nc;
 			}
