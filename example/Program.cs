@@ -79,8 +79,11 @@ public static class Example
 				Run(0.25f);
 				break;
 			case "button":
-				var button = Host.FindAll<Button>().FirstOrDefault(b => b.gameObject.name == arg && b.gameObject.activeInHierarchy);
+				int nth = 0;
+				if (arg.Contains(' ') && int.TryParse(arg.Substring(arg.LastIndexOf(' ') + 1), out nth)) arg = arg.Substring(0, arg.LastIndexOf(' '));
+				var button = Host.FindAll<Button>().Where(b => b.gameObject.name == arg && b.gameObject.activeInHierarchy).ElementAtOrDefault(nth);
 				if (button == null) Console.WriteLine("no button " + arg);
+				else if (!button.interactable) Console.WriteLine(arg + ": not interactable");
 				else button.onClick.Invoke();
 				Frame();
 				Run(0.25f);
