@@ -185,7 +185,7 @@ public static class MenuScene
 			string key = AchievementKeys[i];
 			string[] say = Says[key.Split('_')[0]];
 			string area = key.Contains("_") ? " area00" + key.Split('_')[1] : "";
-			bool isFloat = !Says.Keys.Take(4).Contains(key);
+			bool isFloat = key.Contains("_"); // record_saver saves the bests as floats, the totals as ints
 			db.ach.Add(new achievement("acv" + i, i, say[0] + area + ": " + AchievementGoals[i],
 				say[1] + area + ": " + AchievementGoals[i], key, AchievementGoals[i], isFloat));
 		}
