@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using UnitySampleAssets.CrossPlatformInput;
 using Xunit;
 
 /// <summary>A run in the game scene: seeded dashes and waits read through the HUD texts and the statics.</summary>
@@ -67,5 +68,32 @@ public class RunTests : Play
 		Assert.Contains("takara(Clone): +" + (1000 + allstatics.boxpnt), output);
 		Assert.Equal(score + 1000 + allstatics.boxpnt, allstatics.score);
 		Assert.Equal(0, gauge.alpha);
+	}
+
+	[Fact]
+	public void AHoriPointUnderASlamPaysACoinAndScorePerTapUntilEmpty()
+	{
+		player p = Start(28);
+		Dashes(23);
+		var hori = Host.FindAll<horicoinact>().Single(h => h.gameObject.activeInHierarchy);
+		Assert.Equal(hori.transform.position.x, p.transform.position.x, 3);
+		while (!allstatics.dmove) Example.Frame();
+		Example.Run(0.1f);
+		int coins = (int)allstatics.cggnum, zancoin = allstatics.zancoin;
+		float score = allstatics.score;
+		Assert.InRange(coins, 3, 10);
+		Assert.Equal(1, Find<CanvasGroup>("horigauge").alpha);
+
+		Assert.Contains("あたり", Do("dash"));
+		Assert.Equal(zancoin + 1, allstatics.zancoin);
+		Assert.Equal(score + 51, allstatics.score);
+		for (int i = 0; i < 12; i++)
+		{
+			CrossPlatformInputManager.SetButtonDown("dash");
+			Example.Run(2 / 60f);
+		}
+		Assert.Equal(zancoin + coins, allstatics.zancoin);
+		Assert.Equal(score + 51 * coins, allstatics.score);
+		Assert.Equal(hori.transform.position.x, p.transform.position.x, 3);
 	}
 }
