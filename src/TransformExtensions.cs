@@ -17,11 +17,11 @@ public static class TransformExtensions {
 	}
 	
 	/// <summary>
-	/// Forward up gives -90, which adds 90 to the angle; any other forward counts as right.
+	/// Forward up gives 90, which takes 90 from the angle; any other forward counts as right.
 	/// </summary>
 	static float GetForwardDiffPoint(Vector2 forward)
 	{
-		if (object.Equals(forward, Vector2.up)) return -90.0f;
+		if (object.Equals(forward, Vector2.up)) return 90.0f;
 		if (object.Equals(forward, Vector2.right)) return 0.0f;
 		return 0.0f;
 	}
