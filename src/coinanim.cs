@@ -24,7 +24,7 @@ public class coinanim : MonoBehaviour
         // A second click shows the final coin total at once instead of the running count.
         if (counter >= 2) //クリック時の即カウント
         {
-            StopCoroutine("ScoreCounter");
+            StopCoroutine("CoinAnim");
             // "000" pads to three digits; 1000 or more prints in full.
             sss.text = ":" + allstatics.zancoin.ToString("000");
         }
@@ -56,7 +56,7 @@ public class coinanim : MonoBehaviour
         {
             yield return new WaitForSeconds(1);
         }
-        StopCoroutine("ScoreCounter");
+        StopCoroutine("CoinAnim");
         yield return new WaitForSeconds(0.01f);
     }
 }
