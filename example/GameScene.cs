@@ -107,10 +107,10 @@ public static class GameScene
 		p.comboheal.SetActive(false);
 
 		// Scenery per stage; runes[0] is the rune that player.cs sets into danger tiles on every stage.
-		p.flonts = Scenery("flont", 9, 0.6f);
-		p.cents = Scenery("cent", 3, 1f);
-		p.lights = Scenery("light", 1, 1.2f);
-		p.runes = new[] { Prefab(Piece("rune", null, Tile, Tile)) }.Concat(Scenery("rune", 8, 0.2f)).ToArray();
+		p.flonts = Scenery("flont0_", 9, 0.6f);
+		p.cents = Scenery("cent0_", 3, 1f);
+		p.lights = Scenery("light0_", 1, 1.2f);
+		p.runes = new[] { Prefab(Piece("rune", null, Tile, Tile)) }.Concat(Scenery("rune0_", 8, 0.2f)).ToArray();
 		p.flonts1 = Scenery("flont1_", 7, 0.6f);
 		p.cents1 = Scenery("cent1_", 3, 1f);
 		p.lights1 = Scenery("light1_", 1, 1.2f);

@@ -96,4 +96,112 @@ public class RunTests : Play
 		Assert.Equal(score + 51 * coins, allstatics.score);
 		Assert.Equal(hori.transform.position.x, p.transform.position.x, 3);
 	}
+
+	[Fact]
+	public void StopHoldsTheRunUntilResumeAndTheBackgroundPausesWhileTimeIsLeft()
+	{
+		player p = Start(2);
+		Dashes(3);
+		Do("stop");
+		float timer = allstatics.timer;
+		string output = Do("wait 2");
+		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(timer, allstatics.timer);
+		Assert.DoesNotContain("time:", output);
+		Assert.Equal(0.2f, Find<AudioSource>("mainBGM").volume);
+		Assert.Contains("time:", Do("resume", "wait 1"));
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(1f, Find<AudioSource>("mainBGM").volume);
+
+		Assert.Contains("バックグランドに移行したよ", Do("background"));
+		Assert.Equal(0, Time.timeScale);
+		Do("foreground", "wait 1");
+		Assert.Equal(0, Time.timeScale);
+		Do("resume");
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Fact]
+	public void TheStageMusicStartsAfterTheIntroAndTheSoundsPlay()
+	{
+		Launch(2);
+		Do("stage0", "wait 1.5");
+		var bgm = Find<AudioSource>("mainBGM");
+		Assert.False(bgm.isPlaying);
+		Do("wait 2");
+		Assert.True(bgm.isPlaying);
+		Assert.Equal("stage0", bgm.clip.name);
+		Assert.Equal(1f, bgm.volume);
+
+		var button = Find<AudioSource>("buttonSE");
+		Do("sed", "se");
+		Assert.Equal(2, button.shots.Count);
+		allstatics.semax = 0.5f;
+		Do("dash");
+		Assert.Equal(1.5f, Find<AudioSource>("dashSE").volume);
+		Assert.Single(Find<AudioSource>("dashSE").shots);
+		var clip = Make.Clip("jingle");
+		SoundManager.Play(clip);
+		Assert.Equal(clip, Find<AudioSource>("SoundManager").shots.Single());
+	}
+
+	[Fact]
+	public void DashingUnderTheFallingCeilingIsCrushed()
+	{
+		Start(3);
+		Dashes(10);
+		var ceiling = Find<tenjyoact>("tenjyo");
+		while (ceiling.fallact != 0) Example.Frame();
+		while (ceiling.fallact != 1) Example.Frame();
+		string output = Do("dash");
+		Assert.Contains("time: 00.00s", output);
+		Assert.Contains("chain: 0", output);
+		Assert.Empty(Host.FindAll<player>());
+	}
+
+	[Fact]
+	public void EveryTenthComboAddsTimeRaisedByCur()
+	{
+		PlayerPrefs.SetFloat("ste2", 10);
+		PlayerPrefs.Save();
+		Start(2);
+		Dashes(9);
+		float timer = allstatics.timer;
+		Assert.Contains("ccc: \\n+0.6s", Do("dash"));
+		Assert.Equal(timer + 0.6f - 17 / 60f, allstatics.timer, 3);
+	}
+
+	[Fact]
+	public void TilesLeavingTheDestroyAreaGoBackToThePoolAndAreReused()
+	{
+		player p = Start(2);
+		Dashes(40);
+		var floors = Host.FindAll<moveact>().ToList();
+		Assert.True(p.transform.position.x > 0.32f * 30);
+		Assert.InRange(floors.Count, 11, 24);
+		Assert.Contains(floors, f => !f.gameObject.activeInHierarchy);
+	}
+
+	[Theory]
+	[InlineData(1, "REMsleep Reacter", "flont1_")]
+	[InlineData(2, "FFF Core-Unit", "press")]
+	[InlineData(3, "Crystal Deadline", "fallingturara")]
+	public void EachStageKeepsItsOwnTilesHazardsAndScenery(int stage, string title, string piece)
+	{
+		PlayerPrefs.SetFloat("hscr_0", 1000);
+		PlayerPrefs.SetFloat("hscr_1", 2000);
+		PlayerPrefs.SetFloat("hscr_2", 3000);
+		PlayerPrefs.Save();
+		player p = Start(2, stage);
+		Assert.Empty(p.flonts);
+		Assert.Equal(stage == 2, Find<Transform>("area2_part").gameObject.activeInHierarchy);
+		string output = Do("wait 0.1");
+		for (int i = 0; i < 25; i++) output += Do("dash");
+		Assert.Equal(title, Find<stagename>("stagename").stgname.text);
+		Assert.Equal("stage" + stage, Find<AudioSource>("mainBGM").clip.name);
+		var pieces = Host.FindAll<Transform>().Where(t => t.gameObject.name.EndsWith("(Clone)")).Select(t => t.gameObject.name).ToList();
+		Assert.Contains(pieces, n => n.StartsWith(piece));
+		Assert.All(pieces.Where(n => n.StartsWith("floor") || n.StartsWith("ceil")), n => Assert.Contains(stage + "(", n));
+		Assert.All(p.flss.transform.Cast<Transform>().Concat(p.blss.transform.Cast<Transform>()), t => Assert.Contains(stage + "_", t.gameObject.name));
+	}
 }
