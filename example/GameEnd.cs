@@ -1,5 +1,6 @@
 // Builds the end-of-run part of the "game" scene: pause, continue offer, game over, result tally,
 // retry and menu, and the share button.
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -72,6 +73,8 @@ public static class GameEnd
 		f.tarimasen = Make.Prefab(Make.Text("tarimasen").gameObject);
 		f.adm = pause.GetComponent<AdMobManger>();
 
+		Scenery(hud);
+
 		// The game-over clip: OverSE, then ActiveScore, then the tally starts (faster while held).
 		float t = 0;
 		Example.EveryFrame(() =>
@@ -87,5 +90,106 @@ public static class GameEnd
 				coins.SendMessage("AnimationStart");
 			}
 		});
+	}
+
+	/// <summary>Scenery and effects that stand in the scene rather than come from the player's prefabs.</summary>
+	static void Scenery(Transform hud)
+	{
+		var far = Make.Comp<backscroller>("farback");
+		far.gameObject.AddComponent<SpriteRenderer>().sprite = Make.Sprite("farback", 6.4f, 3.6f);
+		Field(far, "xspped", 0.5f);
+		far.ylock = true;
+		var moon = Make.Obj("moons");
+		for (int i = 0; i < 3; i++)
+		{
+			var m = Make.Comp<moonscreenManager>("moon" + i, moon.transform);
+			m.gameObject.AddComponent<SpriteRenderer>().sprite = Make.Sprite("moon", 2.4f, 1f);
+			m.transform.position = new Vector3(2.4f * (i - 1), 1f, 10);
+			m.speed = 0.5f;
+		}
+		var pillar = Make.Comp<posichanger>("pillar");
+		pillar.gameObject.AddComponent<SpriteRenderer>().sprite = Make.Sprite("pillar", 0.32f, 3.2f);
+		pillar.genkai = -0.9f;
+		pillar.kaisi = 3.2f;
+
+		// Torches flicker and pulse; the wall light goes and the material swaps when karui is 1.
+		var torch = Make.Comp<imageact>("torch");
+		torch.spr = Make.Many(2, i => Make.Comp<SpriteRenderer>("torchglow" + i, torch.transform));
+		var glow = torch.gameObject.AddComponent<lightanim>();
+		glow.spr = torch.spr[0];
+		glow.hikari = torch.gameObject.AddComponent<Light>();
+		glow.lmin = 1;
+		glow.lmax = 3;
+		glow.waittime = 0.5f;
+		var wall = Make.Comp<light_removwe>("walllight");
+		wall.gameObject.AddComponent<Light>();
+		wall.gameObject.AddComponent<SpriteRenderer>();
+		var mat = wall.gameObject.AddComponent<mtrlchanger>();
+		mat.lgt = new Material { name = "lit" };
+		mat.nrm = new Material { name = "plain" };
+
+		// Background walls laid on each dash just past the view's right edge.
+		var walls = Make.Comp<generator>("wallgenerator", GameObject.FindGameObjectWithTag("MainCamera").transform);
+		walls.transform.localPosition = new Vector3(2.88f, 0, 10);
+		walls.ten = WallUp();
+		walls.zim = WallDown();
+		walls.ts = Make.Obj("wallsup");
+		walls.ts.transform.position = new Vector3(0, 1.6f);
+		walls.zs = Make.Obj("wallsdown");
+
+		// HUD decorations.
+		var tap = Make.Comp<uiimgact>("tapicon", hud);
+		tap.gameObject.AddComponent<Image>();
+		tap.sss = Make.Many(2, i => Make.Sprite("tap" + i));
+		tap.counter = 1;
+		tap.waittime = 0.5f;
+		tap.gameObject.AddComponent<CanvasGroup>();
+		tap.gameObject.AddComponent<tapact>();
+		Make.Comp<Image>("samplegauge", hud).gameObject.AddComponent<guagesample>();
+		Make.Comp<fpsrecorder>("fpsrecorder", hud).tex = Make.Text("fps", hud);
+		Make.Comp<button_downer>("dashicon", hud);
+	}
+
+	/// <summary>An upper wall: its look and flip follow the height band; a rune glows on it once, then goes back to the pool.</summary>
+	static GameObject WallUp()
+	{
+		var up = Make.Comp<SpriteRenderer>("wallup").gameObject;
+		var swap = up.AddComponent<back_swaper>();
+		swap.ss = Make.Many(2, i => Make.Sprite("wallup" + i));
+		swap.swpp = 10;
+		up.AddComponent<back_fliper>().swpp = 10;
+		var crack = Make.Comp<imgcelecter>("crack", up.transform);
+		crack.gameObject.AddComponent<SpriteRenderer>();
+		crack.sprs = Make.Many(3, i => Make.Sprite("crack" + i));
+		crack.cmax = 3;
+		var rune = Make.Comp<spriteanim>("wallrune");
+		rune.gameObject.AddComponent<SpriteRenderer>();
+		rune.sss = Make.Many(3, i => Make.Sprite("wallrune" + i));
+		rune.counter = 2;
+		rune.waittime = 0.2f;
+		rune.dest = true;
+		up.AddComponent<backgene>().runes = Make.Prefab(rune.gameObject);
+		return Make.Prefab(up);
+	}
+
+	/// <summary>A lower wall: its look follows the height band, moss stays one time in five, a spark flickers and bursts.</summary>
+	static GameObject WallDown()
+	{
+		var down = Make.Comp<SpriteRenderer>("walldown").gameObject;
+		var swap = down.AddComponent<zimen_swaper>();
+		swap.ss = Make.Many(2, i => Make.Sprite("walldown" + i));
+		swap.swpp = 10;
+		swap.pt = 30;
+		down.AddComponent<zimen_act>().obj = Make.Obj("moss", down.transform);
+		var spark = down.AddComponent<zimen_spark>();
+		spark.spark = Make.Obj("spark", down.transform);
+		spark.burst = Make.Obj("burst", down.transform);
+		return Make.Prefab(down);
+	}
+
+	/// <summary>Sets a private inspector field, as the scene file would.</summary>
+	static void Field(object target, string name, object value)
+	{
+		target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
 	}
 }

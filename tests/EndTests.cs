@@ -191,6 +191,29 @@ public class EndTests : Play
 	}
 
 	[Fact]
+	public void SceneryScrollsJumpsAheadGlowsAndDropsLightsWhenLight()
+	{
+		Launch(2);
+		Do("stage0");
+		allstatics.karui = 1;
+		Do("wait 1");
+		Assert.DoesNotContain(Host.FindAll<Light>(), l => l.gameObject.name == "walllight");
+		Assert.Equal("plain", Find<SpriteRenderer>("walllight").material.name);
+		var moon = Find<Transform>("moon0");
+		float x = moon.position.x;
+		Do("wait 2", "dash", "dash", "dash");
+		Assert.InRange(Find<Transform>("pillar").position.x - Find<Transform>("player").position.x, 3f, 3.2f);
+		Assert.Equal(3, Find<Transform>("wallsup").childCount);
+		Assert.Equal(3, Find<Transform>("wallsdown").childCount);
+		Assert.Contains(Host.FindAll<spriteanim>(), r => r.gameObject.activeInHierarchy);
+		Assert.True(Find<Light>("torch").intensity > 1);
+		Do("wait 3");
+		Assert.DoesNotContain(Host.FindAll<spriteanim>(), r => r.gameObject.activeInHierarchy);
+		Assert.True(moon.position.x > x);
+		Assert.StartsWith("fps:", Find<UnityEngine.UI.Text>("fps").text);
+	}
+
+	[Fact]
 	public void LookAt2DWithForwardUpPointsUpAtTheTarget()
 	{
 		Launch();
