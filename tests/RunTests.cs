@@ -51,7 +51,7 @@ public class RunTests : Play
 	[Fact]
 	public void ABoxOpensWhileStoodOnAndGivesAnItemOfTheStageAndPoints()
 	{
-		player p = Start(17);
+		player p = Start(172);
 		Dashes(9);
 		var box = Host.FindAll<boxact>().Single();
 		Assert.Equal(box.transform.position.x, p.transform.position.x, 3);
@@ -73,7 +73,7 @@ public class RunTests : Play
 	[Fact]
 	public void AHoriPointUnderASlamPaysACoinAndScorePerTapUntilEmpty()
 	{
-		player p = Start(28);
+		player p = Start(21);
 		Dashes(23);
 		var hori = Host.FindAll<horicoinact>().Single(h => h.gameObject.activeInHierarchy);
 		Assert.Equal(hori.transform.position.x, p.transform.position.x, 3);
@@ -148,7 +148,7 @@ public class RunTests : Play
 	[Fact]
 	public void DashingUnderTheFallingCeilingIsCrushed()
 	{
-		Start(3);
+		Start(7);
 		Dashes(10);
 		var ceiling = Find<tenjyoact>("tenjyo");
 		while (ceiling.fallact != 0) Example.Frame();
@@ -174,7 +174,7 @@ public class RunTests : Play
 	[Fact]
 	public void TilesLeavingTheDestroyAreaGoBackToThePoolAndAreReused()
 	{
-		player p = Start(2);
+		player p = Start(3);
 		Dashes(40);
 		var floors = Host.FindAll<moveact>().ToList();
 		Assert.True(p.transform.position.x > 0.32f * 30);
