@@ -81,7 +81,7 @@ public static class GameEnd
 		{
 			if (!clip.GetBool("over") || t > 1.5f) return;
 			float was = t;
-			t += clip.speed / 60f;
+			t += clip.speed * Time.deltaTime;
 			if (was < 0.5f && t >= 0.5f) pause.SendMessage("OverSE");
 			if (was < 1f && t >= 1f) pause.SendMessage("ActiveScore");
 			if (t > 1.5f)
