@@ -153,6 +153,7 @@ public class EndTests : Play
 	public void RetryOrMenuAskFirstWhileTimeIsLeft()
 	{
 		Run(false);
+		allstatics.word = 1;
 		string output = Do("stop", "retry");
 		Assert.Contains("questiontext: リトライしますか？", output);
 		Assert.True(Clip("question").GetBool("open"));
