@@ -12,7 +12,7 @@ public static class Example
 {
 	static readonly Dictionary<Component, string> shown = new Dictionary<Component, string>();
 	static readonly List<Action> everyFrame = new List<Action>();
-	static string scene;
+	static int loads;
 
 	public static void Main(string[] args)
 	{
@@ -106,11 +106,11 @@ public static class Example
 
 	static void Report()
 	{
-		if (scene != Host.SceneName)
+		if (loads != Host.Loads)
 		{
-			scene = Host.SceneName;
+			loads = Host.Loads;
 			shown.Clear();
-			Console.WriteLine("scene: " + scene);
+			Console.WriteLine("scene: " + Host.SceneName);
 		}
 		var texts = Host.FindAll<Text>().Select(t => ((Component)t, t.text))
 			.Concat(Host.FindAll<TextMesh>().Select(t => ((Component)t, t.text))).ToList();
