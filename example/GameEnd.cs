@@ -45,7 +45,7 @@ public static class GameEnd
 		var saver = Make.Comp<record_saver>("saver", hud);
 		pause.rsav = saver;
 		saver.ssss = Boards;
-		saver.gameObject.AddComponent<artsDatabase>().arts.AddRange(Make.Many(132, i => new Artifact("item" + i, i, "", 0, 1 + i % 3)));
+		saver.gameObject.AddComponent<artsDatabase>().arts = Make.Items();
 		saver.cont = Make.Obj("items", scores.transform);
 		saver.nashi = Make.Text("nashi", saver.cont.transform, "nashi").gameObject;
 		var node = Make.Obj("itemnode");

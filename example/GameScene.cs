@@ -151,7 +151,7 @@ public static class GameScene
 	{
 		var b = Piece("box", "box", 0.2f, 1.2f);
 		b.transform.position = new Vector3(0, -Tile);
-		b.AddComponent<artsDatabase>().arts = Make.Many(132, i => new Artifact("arts" + i, i, "", 0, 1 + i % 3)).ToList();
+		b.AddComponent<artsDatabase>().arts = Make.Items();
 		var ba = b.AddComponent<boxact>();
 		ba.ss = Make.Sprite("boxopen");
 		ba.close = Sprites("boxclose", 3);

@@ -1,5 +1,7 @@
 // Small builders for the scenes: objects, components, texts and blank placeholder art and sound.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -50,6 +52,12 @@ public static class Make
 
 	/// <summary>Marks a prefab: it stays out of frames and physics, and Instantiate clones it.</summary>
 	public static GameObject Prefab(GameObject go) { return Host.MakeAsset(go); }
+
+	/// <summary>artsDatabase.arts: the 132 items, rarity 1 to 3, the same in every scene.</summary>
+	public static List<Artifact> Items()
+	{
+		return Many(132, i => new Artifact("item" + i, i, "", 0, i % 3 + 1)).ToList();
+	}
 
 	public static T[] Many<T>(int count, Func<int, T> make)
 	{

@@ -203,8 +203,7 @@ public static class MenuScene
 	static void BuildItemBook(Transform canvas, AudioSource se)
 	{
 		var book = Make.Comp<artsbuttongene>("itembook", canvas);
-		var db = book.gameObject.AddComponent<artsDatabase>();
-		for (int i = 0; i < 132; i++) db.arts.Add(new Artifact("item" + i, i, "", 0, i % 3 + 1));
+		book.gameObject.AddComponent<artsDatabase>().arts = Make.Items();
 		book.cont = Make.Obj("itemlist", book.transform);
 		var node = Make.Comp<Button>("itemnode");
 		Make.Comp<Image>("img", node.transform);
