@@ -83,10 +83,10 @@ namespace UnityEngine
 		public Color color { get; set; } = Color.white;
 	}
 
+	/// <summary>Draws nothing.</summary>
 	public class ParticleSystem : Component
 	{
-		public int plays;
-		public void Play() { plays++; }
+		public void Play() { }
 	}
 
 	public enum AnimatorCullingMode { AlwaysAnimate = 0, CullUpdateTransforms = 1 }
