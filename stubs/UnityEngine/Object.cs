@@ -88,7 +88,7 @@ namespace UnityEngine
 					foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					{
 						bool serialized = f.IsPublic || f.IsDefined(typeof(SerializeField)) || t.Namespace != null;
-						if (serialized && !f.IsNotSerialized) f.SetValue(pair.Value, Remap(f.GetValue(pair.Key), map));
+						if (serialized) f.SetValue(pair.Value, Remap(f.GetValue(pair.Key), map));
 					}
 				}
 			}
