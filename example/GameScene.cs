@@ -52,7 +52,7 @@ public static class GameScene
 		start.transform.position = new Vector3(8 * Tile, -2 * Tile);
 		gs.target = new[] { start, ceiling.gameObject };
 		gs.btns = Make.Obj("buttons", hud);
-		gs.rial = Tutorial();
+		gs.rial = Make.Tutorial();
 		gs.area2_part = Make.Obj("area2_part");
 		gs.area2_part.SetActive(false);
 
@@ -193,15 +193,6 @@ public static class GameScene
 		return Prefab(hang);
 	}
 
-	static GameObject Tutorial()
-	{
-		var t = Make.Comp<tutorialsys>("tutorial");
-		t.gameObject.AddComponent<Animator>();
-		t.tex = Make.Text("tutorialtext", t.transform);
-		t.btns = new[] { Make.Obj("tutorialback", t.transform), Make.Obj("tutorialnext", t.transform) };
-		return Prefab(t.gameObject);
-	}
-
 	static stagename BuildHud(Transform hud, player p, tenjyoact ceiling, bgm_taminal bgm)
 	{
 		var life = Make.Comp<lifetime>("lifetime", hud);
@@ -255,7 +246,8 @@ public static class GameScene
 		});
 	}
 
-	/// <summary>Sends the message once each object of T has been active for the given scaled time.</summary>
+	/// <summary>Sends the message once each object of T has been active for the given scaled time; the
+	/// tutorial's clips send their own events (Make.Tutorial).</summary>
 	static void After<T>(float seconds, string message) where T : Component
 	{
 		var since = new Dictionary<T, float>();
@@ -263,7 +255,7 @@ public static class GameScene
 		{
 			foreach (var c in Host.FindAll<T>())
 			{
-				if (!c.gameObject.activeInHierarchy) { since.Remove(c); continue; }
+				if (!c.gameObject.activeInHierarchy || c.GetComponent<tutorialsys>() != null) { since.Remove(c); continue; }
 				since.TryGetValue(c, out float t);
 				since[c] = t + Time.deltaTime;
 				if (t < seconds && t + Time.deltaTime >= seconds) c.SendMessage(message);

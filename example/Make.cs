@@ -53,6 +53,33 @@ public static class Make
 	/// <summary>Marks a prefab: it stays out of frames and physics, and Instantiate clones it.</summary>
 	public static GameObject Prefab(GameObject go) { return Host.MakeAsset(go); }
 
+	/// <summary>The tutorial prefab of both scenes, with its clips' events: the intro (half a second) ends
+	/// with AnimatorStoper and the tutorial waits for "next"; the fourth step plays the closing clip,
+	/// which sends AnimatorStarter and Animationfinish.</summary>
+	public static GameObject Tutorial()
+	{
+		var t = Comp<tutorialsys>("tutorial");
+		t.gameObject.AddComponent<Animator>();
+		t.tex = Text("tutorialtext", t.transform, "tap");
+		t.btns = new[] { Obj("hidari", t.transform), Obj("migi", t.transform) };
+		t.gameObject.AddComponent<object_notactiver>().kore = t.gameObject;
+		var age = new Dictionary<tutorialsys, int>();
+		Example.EveryFrame(() =>
+		{
+			foreach (var o in Host.FindAll<tutorialsys>().Where(o => o.gameObject.activeInHierarchy))
+			{
+				int a = age[o] = age.TryGetValue(o, out int was) ? was + 1 : 0;
+				if (a == 30) o.SendMessage("AnimatorStoper");
+				else if (a > 30 && o.GetComponent<Animator>().GetInteger("actnum") >= 3)
+				{
+					o.SendMessage("AnimatorStarter");
+					o.SendMessage("Animationfinish");
+				}
+			}
+		});
+		return Prefab(t.gameObject);
+	}
+
 	/// <summary>artsDatabase.arts: the 132 items, rarity 1 to 3, the same in every scene.</summary>
 	public static List<Artifact> Items()
 	{

@@ -112,19 +112,13 @@ public static class MenuScene
 		set.BGMer = Make.Comp<Slider>("bgmslider", set.transform);
 		set.SEer = Make.Comp<Slider>("seslider", set.transform);
 		set.QUAer = Make.Comp<Slider>("qualityslider", set.transform);
-		var tutorial = Make.Comp<tutorialsys>("tutorial");
-		tutorial.gameObject.AddComponent<Animator>();
-		tutorial.tex = Make.Text("tutorialtext", tutorial.transform, "tap");
-		tutorial.btns = new[] { Make.Obj("hidari", tutorial.transform), Make.Obj("migi", tutorial.transform) };
-		tutorial.gameObject.AddComponent<object_notactiver>().kore = tutorial.gameObject;
-		set.tuton = Make.Prefab(tutorial.gameObject);
+		set.tuton = Make.Tutorial();
 		var credit = Make.Text("credit", null, "credit\nprogram, art and sound: the makers");
 		credit.gameObject.AddComponent<object_notactiver>().kore = credit.gameObject;
 		set.cre = Make.Prefab(credit.gameObject);
 
-		// The clips' events: the settings panel's open/close clip (half a second), the credit roll
-		// (three seconds, then hidden), the tutorial's intro (half a second, then it waits for "next")
-		// and its closing clip after the fourth step.
+		// The clips' events: the settings panel's open/close clip (half a second) and the credit roll
+		// (three seconds, then hidden).
 		bool open = false;
 		int finish = -1;
 		var age = new Dictionary<object_notactiver, int>();
@@ -137,19 +131,10 @@ public static class MenuScene
 				finish = 30;
 			}
 			if (finish >= 0 && finish-- == 0) set.SendMessage("AnimationFinish");
-			foreach (var o in Host.FindAll<object_notactiver>().Where(o => o.gameObject.activeInHierarchy))
+			foreach (var o in Host.FindAll<object_notactiver>().Where(o => o.gameObject.activeInHierarchy && o.GetComponent<tutorialsys>() == null))
 			{
 				int a = age[o] = age.TryGetValue(o, out int was) ? was + 1 : 0;
-				if (o.GetComponent<tutorialsys>() == null)
-				{
-					if (a == 180) o.SendMessage("Animationfinish");
-				}
-				else if (a == 30) o.SendMessage("AnimatorStoper");
-				else if (a > 30 && o.GetComponent<Animator>().GetInteger("actnum") >= 4)
-				{
-					o.SendMessage("AnimatorStarter");
-					o.SendMessage("Animationfinish");
-				}
+				if (a == 180) o.SendMessage("Animationfinish");
 			}
 		});
 	}

@@ -1,5 +1,6 @@
 // The host's part: registers the two scene builders, loads "menu" and plays typed commands,
-// one a line, printing each Text and TextMesh whose text changed as "object: text".
+// one a line, printing each Text and TextMesh whose text changed as "object: text", and what the
+// audio sources and animators changed since the last report.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -11,6 +12,9 @@ using UnitySampleAssets.CrossPlatformInput;
 public static class Example
 {
 	static readonly Dictionary<Component, string> shown = new Dictionary<Component, string>();
+	static readonly Dictionary<AudioSource, (bool playing, string clip, string volume, int shots)> heard =
+		new Dictionary<AudioSource, (bool, string, string, int)>();
+	static readonly Dictionary<Animator, Dictionary<string, object>> states = new Dictionary<Animator, Dictionary<string, object>>();
 	static readonly List<Action> everyFrame = new List<Action>();
 	static int loads;
 
@@ -88,6 +92,13 @@ public static class Example
 				Frame();
 				Run(0.25f);
 				break;
+			case "slider":
+				string[] parts = arg.Split(' ');
+				var slider = Host.FindAll<Slider>().FirstOrDefault(b => b.gameObject.name == parts[0] && b.gameObject.activeInHierarchy);
+				if (slider == null) Console.WriteLine("no slider " + parts[0]);
+				else slider.value = float.Parse(parts[1], CultureInfo.InvariantCulture);
+				Run(0.25f);
+				break;
 			case "background":
 			case "foreground":
 				Host.SendAll("OnApplicationPause", words[0] == "background");
@@ -110,6 +121,8 @@ public static class Example
 		{
 			loads = Host.Loads;
 			shown.Clear();
+			heard.Clear();
+			states.Clear();
 			Console.WriteLine("scene: " + Host.SceneName);
 		}
 		var texts = Host.FindAll<Text>().Select(t => ((Component)t, t.text))
@@ -125,6 +138,39 @@ public static class Example
 		{
 			if (shown[c] != "") Console.WriteLine(c.gameObject.name + " removed");
 			shown.Remove(c);
+		}
+		Sounds();
+		Parameters();
+	}
+
+	/// <summary>Prints each audio source that started or stopped playing, changed its volume or played one shots.</summary>
+	static void Sounds()
+	{
+		foreach (var s in Host.FindAll<AudioSource>())
+		{
+			if (!heard.TryGetValue(s, out var was)) was = (false, null, "1.00", 0);
+			var now = (playing: s.isPlaying, clip: s.clip?.name, volume: s.volume.ToString("0.00", CultureInfo.InvariantCulture), shots: s.shots.Count);
+			string name = s.gameObject.name + ": ";
+			if (now.playing && (!was.playing || now.clip != was.clip)) Console.WriteLine(name + "plays " + now.clip);
+			if (!now.playing && was.playing) Console.WriteLine(name + "stops");
+			if (now.volume != was.volume) Console.WriteLine(name + "volume " + now.volume);
+			foreach (var clip in s.shots.Skip(was.shots)) Console.WriteLine(name + "one shot " + clip?.name);
+			heard[s] = now;
+		}
+	}
+
+	/// <summary>Prints each animator bool or int parameter whose value changed; one never set counts as False or 0.</summary>
+	static void Parameters()
+	{
+		foreach (var a in Host.FindAll<Animator>())
+		{
+			if (!states.TryGetValue(a, out var was)) was = states[a] = new Dictionary<string, object>();
+			foreach (var p in a.parameters)
+			{
+				object before = was.TryGetValue(p.Key, out var v) ? v : p.Value is bool ? false : 0;
+				if (!p.Value.Equals(before)) Console.WriteLine(a.gameObject.name + ": " + p.Key + " = " + p.Value);
+				was[p.Key] = p.Value;
+			}
 		}
 	}
 }

@@ -8,6 +8,7 @@ public class EndTests : Play
 	/// <summary>Starts a run on stage 0 with the continue offer set or not, and dashes three times.</summary>
 	string Run(bool awaker)
 	{
+		PlayerPrefs.SetInt("tutorialed", 1);
 		Launch(2);
 		Do("stage0", "wait 1");
 		allstatics.awaker = awaker;
@@ -194,6 +195,7 @@ public class EndTests : Play
 	[Fact]
 	public void SceneryScrollsJumpsAheadGlowsAndDropsLightsWhenLight()
 	{
+		PlayerPrefs.SetInt("tutorialed", 1);
 		Launch(2);
 		Do("stage0");
 		allstatics.karui = 1;

@@ -41,7 +41,7 @@ public class MenuTests : Play
 		var panel = Find<Animator>("settings");
 		Do("set");
 		Assert.True(panel.GetBool("open"));
-		Find<Slider>("seslider").value = 0.75f;
+		Do("slider seslider 0.75");
 		string output = Do("qua", "close_set", "wait 1");
 		Assert.Contains("quality: low", output);
 		Assert.False(panel.GetBool("open"));
@@ -65,7 +65,6 @@ public class MenuTests : Play
 		Do("migi");
 		Assert.True(Find<Transform>("hidari").gameObject.activeInHierarchy);
 		Assert.Contains("tutorialtext: next", Do("next", "next", "next", "next"));
-		Do("next");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(tutorial.gameObject.activeInHierarchy);
 

@@ -7,8 +7,10 @@ using Xunit;
 /// <summary>A run in the game scene: seeded dashes and waits read through the HUD texts and the statics.</summary>
 public class RunTests : Play
 {
+	/// <summary>Starts a run past the first run's tutorial.</summary>
 	player Start(int seed, int stage = 0)
 	{
+		PlayerPrefs.SetInt("tutorialed", 1);
 		Launch(seed);
 		Do("stage" + stage, "wait 3");
 		return Find<player>("player");
@@ -46,6 +48,23 @@ public class RunTests : Play
 		Assert.Contains("time: 00.00s", output);
 		Assert.Empty(Host.FindAll<player>());
 		Assert.Single(Host.FindAll<SpriteRenderer>(), s => s.gameObject.name == "batankyu(Clone)");
+	}
+
+	[Fact]
+	public void TheFirstRunWaitsForTheTutorialToCloseAndLaterRunsHaveNone()
+	{
+		Launch(2);
+		string output = Do("stage0", "wait 3");
+		Assert.Contains("tutorialtext: tap", output);
+		Assert.DoesNotContain("time: 14", output);
+		output = Do("next", "next", "next", "next", "wait 3");
+		Assert.Contains("tutorialtext: next", output);
+		Assert.False(Find<tutorialsys>("tutorial(Clone)").gameObject.activeInHierarchy);
+		Assert.True(allstatics.timer < 15);
+
+		Launch(2);
+		Do("stage0", "wait 3");
+		Assert.Empty(Host.FindAll<tutorialsys>());
 	}
 
 	[Fact]
@@ -124,6 +143,7 @@ public class RunTests : Play
 	[Fact]
 	public void TheStageMusicStartsAfterTheIntroAndTheSoundsPlay()
 	{
+		PlayerPrefs.SetInt("tutorialed", 1);
 		Launch(2);
 		Do("stage0", "wait 1.5");
 		var bgm = Find<AudioSource>("mainBGM");

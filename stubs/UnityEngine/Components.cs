@@ -100,7 +100,8 @@ namespace UnityEngine
 	/// <summary>Keeps parameters for the host to read; the host sets the current state's name.</summary>
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+		/// <summary>The bool and int parameters by name, in the order first set; the host reads them.</summary>
+		public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
 		public string state = "";
 		public float speed { get; set; } = 1f;
 		public AnimatorCullingMode cullingMode { get; set; }
