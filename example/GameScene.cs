@@ -3,7 +3,6 @@
 // Geometry, in 0.32 tiles: the floor root sits at y -0.64 and the player stands one tile above a floor
 // tile; the ceiling rests at 1.6 and slams to 0, where a ceiling tile sits just over the player's box.
 // Coins, boxes and hori points have tall boxes so that they reach the player wherever the floor lies.
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -236,30 +235,13 @@ public static class GameScene
 	{
 		float intro = 0;
 		Example.EveryFrame(() => { if (intro < 2f && (intro += Time.deltaTime) >= 2f) name.SendMessage("tenstart"); });
-		After<breaking>(0.3f, "AnimationFinish");
-		After<destroy_effect>(1f, "AnimationFinish");
-		After<object_notactiver>(1f, "Animationfinish");
+		Make.After<breaking>(0.3f, "AnimationFinish");
+		Make.After<destroy_effect>(1f, "AnimationFinish");
+		Make.After<object_notactiver>(1f, "Animationfinish");
 		Example.EveryFrame(() =>
 		{
 			foreach (var f in Host.FindAll<fallingturara>().Where(f => f.gameObject.activeInHierarchy))
 				f.transform.position -= new Vector3(0, 2f * Time.deltaTime);
-		});
-	}
-
-	/// <summary>Sends the message once each object of T has been active for the given scaled time; the
-	/// tutorial's clips send their own events (Make.Tutorial).</summary>
-	static void After<T>(float seconds, string message) where T : Component
-	{
-		var since = new Dictionary<T, float>();
-		Example.EveryFrame(() =>
-		{
-			foreach (var c in Host.FindAll<T>())
-			{
-				if (!c.gameObject.activeInHierarchy || c.GetComponent<tutorialsys>() != null) { since.Remove(c); continue; }
-				since.TryGetValue(c, out float t);
-				since[c] = t + Time.deltaTime;
-				if (t < seconds && t + Time.deltaTime >= seconds) c.SendMessage(message);
-			}
 		});
 	}
 

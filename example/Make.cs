@@ -80,6 +80,23 @@ public static class Make
 		return Prefab(t.gameObject);
 	}
 
+	/// <summary>Sends the message once each object of T has been active for the given scaled time; the
+	/// tutorial's clips send their own events (Tutorial).</summary>
+	public static void After<T>(float seconds, string message) where T : Component
+	{
+		var since = new Dictionary<T, float>();
+		Example.EveryFrame(() =>
+		{
+			foreach (var c in Host.FindAll<T>())
+			{
+				if (!c.gameObject.activeInHierarchy || c.GetComponent<tutorialsys>() != null) { since.Remove(c); continue; }
+				since.TryGetValue(c, out float t);
+				since[c] = t + Time.deltaTime;
+				if (t < seconds && t + Time.deltaTime >= seconds) c.SendMessage(message);
+			}
+		});
+	}
+
 	/// <summary>artsDatabase.arts: the 132 items, rarity 1 to 3, the same in every scene.</summary>
 	public static List<Artifact> Items()
 	{

@@ -121,7 +121,6 @@ public static class MenuScene
 		// (three seconds, then hidden).
 		bool open = false;
 		int finish = -1;
-		var age = new Dictionary<object_notactiver, int>();
 		Example.EveryFrame(() =>
 		{
 			if (panel.GetBool("open") != open)
@@ -131,12 +130,8 @@ public static class MenuScene
 				finish = 30;
 			}
 			if (finish >= 0 && finish-- == 0) set.SendMessage("AnimationFinish");
-			foreach (var o in Host.FindAll<object_notactiver>().Where(o => o.gameObject.activeInHierarchy && o.GetComponent<tutorialsys>() == null))
-			{
-				int a = age[o] = age.TryGetValue(o, out int was) ? was + 1 : 0;
-				if (a == 180) o.SendMessage("Animationfinish");
-			}
 		});
+		Make.After<object_notactiver>(3f, "Animationfinish");
 	}
 
 	static void BuildStatus(Transform canvas)

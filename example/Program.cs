@@ -85,7 +85,7 @@ public static class Example
 			case "button":
 				int nth = 0;
 				if (arg.Contains(' ') && int.TryParse(arg.Substring(arg.LastIndexOf(' ') + 1), out nth)) arg = arg.Substring(0, arg.LastIndexOf(' '));
-				var button = Host.FindAll<Button>().Where(b => b.gameObject.name == arg && b.gameObject.activeInHierarchy).ElementAtOrDefault(nth);
+				var button = Active<Button>(arg).ElementAtOrDefault(nth);
 				if (button == null) Console.WriteLine("no button " + arg);
 				else if (!button.interactable) Console.WriteLine(arg + ": not interactable");
 				else button.onClick.Invoke();
@@ -94,7 +94,7 @@ public static class Example
 				break;
 			case "slider":
 				string[] parts = arg.Split(' ');
-				var slider = Host.FindAll<Slider>().FirstOrDefault(b => b.gameObject.name == parts[0] && b.gameObject.activeInHierarchy);
+				var slider = Active<Slider>(parts[0]).FirstOrDefault();
 				if (slider == null) Console.WriteLine("no slider " + parts[0]);
 				else slider.value = float.Parse(parts[1], CultureInfo.InvariantCulture);
 				Run(0.25f);
@@ -113,6 +113,12 @@ public static class Example
 				break;
 		}
 		Report();
+	}
+
+	/// <summary>The components of type T on the active objects called name, in scene order.</summary>
+	static IEnumerable<T> Active<T>(string name) where T : Component
+	{
+		return Host.FindAll<T>().Where(c => c.gameObject.name == name && c.gameObject.activeInHierarchy);
 	}
 
 	static void Report()
