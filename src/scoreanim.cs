@@ -47,6 +47,11 @@ public class scoreanim : MonoBehaviour
         // may drift.
         nums[2] = Mathf.RoundToInt(allstatics.accel * 10.0f);
         coi = 0;
+        // Each enable starts a fresh tally: no clicks counted and nothing counted up yet.
+        counter = 0;
+        jisu[0] = 0;
+        jisu[1] = 0;
+        jiacl = 0;
         // Coins are shown as held before the run plus earned.
         temochin = allstatics.coin;
         // Bests are copied as they stood on enable, so later saves do not move the comparison.
@@ -95,6 +100,10 @@ public class scoreanim : MonoBehaviour
         if (counter >= 2) //クリック時の即カウント
         {
             StopCoroutine("ScoreCounter");
+            // The tally jumps to where its count ends, so the record markers below still compare.
+            jisu[0] = nums[0] * 100 + samari;
+            jisu[1] = nums[1];
+            jiacl = nums[2] * 0.1f;
             sss[0].text = allstatics.score.ToString("00000000");
             sss[1].text = Mathf.FloorToInt(allstatics.takasa) + "m";
             sss[2].text = (Mathf.Round(allstatics.accel * 10) / 10).ToString("0.0");
@@ -110,7 +119,7 @@ public class scoreanim : MonoBehaviour
             sss[3].text = temochin + " + " + coi.ToString();
         }
         // Compares the running tally, so the marker appears the moment the count passes the old
-        // best.
+        // best, or at once when a double click has skipped to the end.
         if (hiact[0] && jisu[0] > oldscr[0])
         {
             for (int j = 0; j <= 0; j++)

@@ -148,6 +148,19 @@ public class EndTests : Play
 		Do("wait 2");
 		Assert.Equal(shots, tick.shots.Count);
 		Assert.True(Clip("scores").GetBool("skip"));
+
+		// Shown again, the results count up afresh instead of skipping to the old totals.
+		var panel = Find<scoreanim>("scores").gameObject;
+		panel.SetActive(false);
+		panel.SetActive(true);
+		Assert.Contains("resultscore: 00000000", Do("wait 0.1"));
+
+		// A record run skipped before the count passes the old best still gets its mark.
+		Run(false);
+		End();
+		allstatics.hiscore = allstatics.score - 1;
+		Assert.Contains("resultscore: " + allstatics.score.ToString("00000000"), Do("wait 1", "click", "click", "wait 1"));
+		Assert.Equal(1, Find<Transform>("resultscore").childCount);
 	}
 
 	[Fact]
