@@ -7,7 +7,7 @@ public class ScrollController : MonoBehaviour {
 	[SerializeField]
 	RectTransform prefab;
 
-	string name;
+	public string name;
 
 	public GameObject[] buyn;
 

@@ -15,6 +15,7 @@ public class lightanim : MonoBehaviour {
     float lp;
     float ap;
     float vel;
+    float lvel;
     public bool act;
 	// Use this for initialization
 	void OnEnable () {
@@ -44,12 +45,12 @@ public class lightanim : MonoBehaviour {
         {
             // Alpha pulses between 0.5 and 1 in step with intensity.
             ap = Mathf.SmoothDamp(ap, 1, ref vel, waittime, 0.1f, 1);
-            lp = Mathf.SmoothDamp(lp, lmax, ref vel, waittime, 1, 1);
+            lp = Mathf.SmoothDamp(lp, lmax, ref lvel, waittime, 1, 1);
         }
         else if(!act)
         {
             ap = Mathf.SmoothDamp(ap, 0.5f, ref vel, waittime, 0.1f, 1);
-            lp = Mathf.SmoothDamp(lp, lmin, ref vel, waittime, 1, 1);
+            lp = Mathf.SmoothDamp(lp, lmin, ref lvel, waittime, 1, 1);
 
         }
     }

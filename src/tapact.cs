@@ -15,7 +15,7 @@ public class tapact : MonoBehaviour {
 		cvg=GetComponent <CanvasGroup> ();
 	}
 
-	void Enable () {
+	void OnEnable () {
 		alf = 0;
 	}
 
