@@ -10,8 +10,10 @@ public class coinanim : MonoBehaviour
     public AudioSource scoreSE;
     int counter;
 
-    void Start()
+    void OnEnable()
     {
+        // Each enable starts a fresh count, as the score tally beside it does.
+        counter = 0;
         coi = 0;
     }
     void Update()

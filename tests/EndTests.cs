@@ -153,7 +153,9 @@ public class EndTests : Play
 		var panel = Find<scoreanim>("scores").gameObject;
 		panel.SetActive(false);
 		panel.SetActive(true);
-		Assert.Contains("resultscore: 00000000", Do("wait 0.1"));
+		output = Do("wait 0.1");
+		Assert.Contains("resultscore: 00000000", output);
+		Assert.Contains("getcoins: :000", output);
 
 		// A record run skipped before the count passes the old best still gets its mark.
 		Run(false);
