@@ -30,9 +30,9 @@ public class artsbuttongene : MonoBehaviour{
 		// One button is made for each of the 132 item indexes, matching the arts keys in
 		// record_saver.
 		for(int i=0;i<132;i++){
-			GameObject ttt = Instantiate (node) as GameObject;//nodeを生成して取ってきて
+			GameObject ttt = Instantiate (node);//nodeを生成して取ってきて
 			ttt.transform.SetParent (cont.transform, false);//生成した物の親を選択して設定
-			naibu = ttt.transform.FindChild ("img").gameObject as GameObject;
+			naibu = ttt.transform.FindChild ("img").gameObject;
 			spr = naibu.gameObject.GetComponentInChildren<Image> ();//生成したやつの子オブジェの画像、canvasGの値を読み込む
 			btn = ttt.gameObject.GetComponent<Button> ();
 			crs =  naibu.gameObject.GetComponentInChildren<ButtonHandler> ();

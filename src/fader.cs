@@ -54,7 +54,7 @@ public class fader : MonoBehaviour {
 	void Notact(int i){
 		// The text is set on the prefab before cloning, so the new copy carries it.
 		te.text="How to unlock\n"+sss[i]+" "+unlockpt[i]+"scr";
-		GameObject arya=GameObject.Instantiate(tarimasen) as GameObject;
+		GameObject arya=GameObject.Instantiate(tarimasen);
 		arya.transform.SetParent(btns.transform,false);
 
 	}

@@ -22,7 +22,7 @@ public class gamestarter : MonoBehaviour {
 
 		if(tuto<=0){
 			PlayerPrefs.SetInt("tutorialed",1);
-			GameObject te=GameObject.Instantiate(rial) as GameObject;
+			GameObject te=GameObject.Instantiate(rial);
 			te.transform.SetParent(btns.transform,false);
 		}
 		zzz=0;

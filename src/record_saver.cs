@@ -116,9 +116,9 @@ public class record_saver : MonoBehaviour {
 				for (ii = 0; ii < 132; ii++) {
 					if (allstatics.karibox [ii] >= 1) {
 						Debug.Log (("id" + ii + " " + allstatics.karibox [ii]));
-						ttt = Instantiate (node) as GameObject;//nodeを生成して取ってきて
+						ttt = Instantiate (node);//nodeを生成して取ってきて
 						ttt.transform.SetParent (cont.transform, false);//生成した物の親を選択して設定
-						naibu = ttt.transform.FindChild ("img").gameObject as GameObject;
+						naibu = ttt.transform.FindChild ("img").gameObject;
 						spr = naibu.gameObject.GetComponent<Image> ();//生成したやつの子オブジェの画像、canvasGの値を読み込む
 						spr.sprite = adb.arts [ii].artsIcon;//atrsDBのスプライトの3変数を取ってきて、tstのimageスプライトに代入
 

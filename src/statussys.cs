@@ -206,7 +206,7 @@ void CanBuyact(){
 }
 
 	void Notact(){//持ち金が値段以下が出された場合におかね足りてねぇっすよ！操作が表示される
-		GameObject ttt = Instantiate (tarimasen) as GameObject;
+		GameObject ttt = Instantiate (tarimasen);
 		ttt.transform.SetParent (btns[actnum].transform, false);
 	}
 
