@@ -349,7 +349,7 @@ public class player : MonoBehaviour
                 // map.
                 var ground = ObjectPool.instance.GetGameObject(ten[i], new Vector3(pgx, ts.transform.position.y + zure), gameObject.transform.rotation);
                 ground.transform.parent = ts.transform;
-                var zground = ObjectPool.instance.GetGameObject(zim[i], new Vector3(pgx, zs.transform.position.y + zure), gameObject.transform.rotation);
+                ObjectPool.instance.GetGameObject(zim[i], new Vector3(pgx, zs.transform.position.y + zure), gameObject.transform.rotation);
             }else if(i == 2)
             {
                 ton--;
@@ -359,13 +359,13 @@ public class player : MonoBehaviour
                 {
                     var pground = ObjectPool.instance.GetGameObject(press, new Vector3(pgx, ts.transform.position.y + (zure / 2) + 0.16f), gameObject.transform.rotation);
                     pground.transform.parent = ts.transform;
-                    var pzground = ObjectPool.instance.GetGameObject(zim[i], new Vector3(pgx, zs.transform.position.y + (zure / 2) - 0.16f), gameObject.transform.rotation);
+                    ObjectPool.instance.GetGameObject(zim[i], new Vector3(pgx, zs.transform.position.y + (zure / 2) - 0.16f), gameObject.transform.rotation);
                     ton = Random.Range(5 + lucky, 8 + lucky);
                 } else if(ton > 0)
                 {
                     var ground = ObjectPool.instance.GetGameObject(ten[i], new Vector3(pgx, ts.transform.position.y + zure), gameObject.transform.rotation);
                     ground.transform.parent = ts.transform;
-                    var zground = ObjectPool.instance.GetGameObject(zim[i], new Vector3(pgx, zs.transform.position.y + zure), gameObject.transform.rotation);
+                    ObjectPool.instance.GetGameObject(zim[i], new Vector3(pgx, zs.transform.position.y + zure), gameObject.transform.rotation);
                 }
             }else if (i == 3)
             {
@@ -402,7 +402,7 @@ public class player : MonoBehaviour
                 }
                 var bzround = ObjectPool.instance.GetGameObject(ten[i], new Vector3(pgx, ts.transform.position.y + zure + p), gameObject.transform.rotation);
                 bzround.transform.parent = ts.transform;
-                var bzground = ObjectPool.instance.GetGameObject(zim[i], new Vector3(pgx, zs.transform.position.y + zure + p), gameObject.transform.rotation);
+                ObjectPool.instance.GetGameObject(zim[i], new Vector3(pgx, zs.transform.position.y + zure + p), gameObject.transform.rotation);
             }
             BoxGenerator();
         }
@@ -437,7 +437,7 @@ public class player : MonoBehaviour
             }    
             var ground = ObjectPool.instance.GetGameObject(ten[i], new Vector3(pgx, ts.transform.position.y + dten), gameObject.transform.rotation);
             ground.transform.parent = ts.transform;
-            var zground = ObjectPool.instance.GetGameObject(zim[i], new Vector3(pgx, zs.transform.position.y + dzim), gameObject.transform.rotation);
+            ObjectPool.instance.GetGameObject(zim[i], new Vector3(pgx, zs.transform.position.y + dzim), gameObject.transform.rotation);
             
             danger = Random.Range(3, tenluc);
             if (bzm < 50)

@@ -31,7 +31,6 @@ public class record_saver : MonoBehaviour {
 	float[] oldscr = new float[3]; 
 
 	void Awake(){
-		artsDatabase adb = GetComponent<artsDatabase> ();
 		saver = true;
 		allstatics.coin = PlayerPrefs.GetInt("coin");
 		if (allstatics.diff == 0) {//難易度ごとに変更する様に1個ずつ用意した用意した
