@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class acceler : MonoBehaviour {
 	public Text tgage;
-	float sss;
+	float roundacl;
 
 	// Use this for initialization
 	void Start () {
@@ -15,8 +15,8 @@ public class acceler : MonoBehaviour {
 	void Update () {
 		// Rounds to one decimal; the ".0" format drops the leading zero below 1, so 0.5 shows
 		// "x.5".
-		sss=(Mathf.Round(allstatics.accel*10))/10;
-		tgage.text="x"+sss.ToString(".0");
+		roundacl=(Mathf.Round(allstatics.accel*10))/10;
+		tgage.text="x"+roundacl.ToString(".0");
 	
 	}
 }

@@ -54,16 +54,16 @@ public class achievegene : MonoBehaviour {
 				jyo.text=string.Empty+acv.ach[i].acvflv;
 			}
 
-			int jjj;
+			int state;
 			// Stored acv state: 0 locked, 1 reached and claimable, 2 claimed. The threshold check
 			// only raises 0 to 1 for this screen and does not save it.
-			jjj=PlayerPrefs.GetInt("acv"+i);
+			state=PlayerPrefs.GetInt("acv"+i);
 			if(acv.ach[i].int_float==false){
 				int k;
 				k=PlayerPrefs.GetInt(acv.ach[i].loadname+string.Empty);
 				no.text=string.Empty+k+"/"+acv.ach[i].jyoken;
-				if(k>=acv.ach[i].jyoken&&jjj==0){				
-					jjj=1;
+				if(k>=acv.ach[i].jyoken&&state==0){				
+					state=1;
 				}
 
 			}else if(acv.ach[i].int_float==true){
@@ -76,14 +76,14 @@ public class achievegene : MonoBehaviour {
 					no.text=string.Empty+l+"/"+acv.ach[i].jyoken;
 				}
 
-				if(l>=acv.ach[i].jyoken&&jjj==0){				
-					jjj=1;
+				if(l>=acv.ach[i].jyoken&&state==0){				
+					state=1;
 				}
 
 			}
-			if(jjj==0){
+			if(state==0){
 				btn[i].interactable=false;
-			}else if(jjj==1){
+			}else if(state==1){
 				// Copies i so each button claims its own entry.
 				int n=i;
 				btn[i].onClick.AddListener(()=>{
@@ -91,7 +91,7 @@ public class achievegene : MonoBehaviour {
 				});
 				spr[i].sprite=ss;
 				no.color=new Vector4(0.5f,0.5f,1f,1f);
-			}else if(jjj==2){
+			}else if(state==2){
 				btn[i].interactable=false;
 					spr[i].sprite=acv.ach[i].toro;
 					no.color=new Vector4(0.5f,0.5f,1f,1f);
@@ -121,8 +121,8 @@ public class achievegene : MonoBehaviour {
 		PlayerPrefs.SetInt("coin",allstatics.coin);
 		PlayerPrefs.Save();
 		btn[index].interactable=false;
-		GameObject arya=Instantiate(coinget);
-		arya.transform.SetParent(btobj[index].transform,false);
+		GameObject popup=Instantiate(coinget);
+		popup.transform.SetParent(btobj[index].transform,false);
 		Debug.Log("save"+acv.ach[index]);
 	}
 }

@@ -30,11 +30,11 @@ public class artsbuttongene : MonoBehaviour{
 		// One button is made for each of the 132 item indexes, matching the arts keys in
 		// record_saver.
 		for(int i=0;i<132;i++){
-			GameObject ttt = Instantiate (node);//nodeを生成して取ってきて
-			ttt.transform.SetParent (cont.transform, false);//生成した物の親を選択して設定
-			naibu = ttt.transform.FindChild ("img").gameObject;
+			GameObject nadd = Instantiate (node);//nodeを生成して取ってきて
+			nadd.transform.SetParent (cont.transform, false);//生成した物の親を選択して設定
+			naibu = nadd.transform.FindChild ("img").gameObject;
 			spr = naibu.gameObject.GetComponentInChildren<Image> ();//生成したやつの子オブジェの画像、canvasGの値を読み込む
-			btn = ttt.gameObject.GetComponent<Button> ();
+			btn = nadd.gameObject.GetComponent<Button> ();
 			crs =  naibu.gameObject.GetComponentInChildren<ButtonHandler> ();
 			adb.arts [i].artshad = PlayerPrefs.GetInt ("arts"+i);
 			// Items not owned yet keep the node's default image.

@@ -4,16 +4,16 @@ using UnityEngine.EventSystems;
 
 public class btact : MonoBehaviour {
 
-	string i;
+	string index;
 	void Start () {
 		// kasanum is read once at Start, so the index depends on when this wakes.
-		i=nodeact.kasanum.ToString();
+		index=nodeact.kasanum.ToString();
 	}
 
 	public void SetUpState(string name)
 	{
 		// The parameter is overwritten, so the button is always buy plus the stored index.
-		name="buy"+i.ToString();
+		name="buy"+index;
 		CrossPlatformInputManager.SetButtonUp(name);
 	}
 }

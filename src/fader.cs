@@ -54,8 +54,8 @@ public class fader : MonoBehaviour {
 	void Notact(int i){
 		// The text is set on the prefab before cloning, so the new copy carries it.
 		te.text="How to unlock\n"+sss[i]+" "+unlockpt[i]+"scr";
-		GameObject arya=GameObject.Instantiate(tarimasen);
-		arya.transform.SetParent(btns.transform,false);
+		GameObject popup=GameObject.Instantiate(tarimasen);
+		popup.transform.SetParent(btns.transform,false);
 
 	}
 	// Update is called once per frame

@@ -8,7 +8,7 @@ public class gamestarter : MonoBehaviour {
 	public GameObject rial;
 	public GameObject btns;
 	public GameObject area2_part;
-	float zzz;
+	float offset;
 	int rand;
 	int tuto;
 
@@ -25,7 +25,7 @@ public class gamestarter : MonoBehaviour {
 			GameObject te=GameObject.Instantiate(rial);
 			te.transform.SetParent(btns.transform,false);
 		}
-		zzz=0;
+		offset=0;
 		Startgene(allstatics.diff);
 		// Random.Range(0,100) gives 0..99, so values 0..20 (21 of 100) set awaker, about a 21%
 		// chance.
@@ -54,13 +54,13 @@ public class gamestarter : MonoBehaviour {
 		// of the targets.
 		for(int j=0;j<=10;j++){
 					// Floor starts at -0.64*4-0.96 = -3.52 from target[0], pushed 10 units on z.
-					ObjectPool.instance.GetGameObject(zimen[i],target[0].transform.position+new Vector3(zzz-0.64f*4-0.96f,0,10),zimen[i].transform.rotation);
+					ObjectPool.instance.GetGameObject(zimen[i],target[0].transform.position+new Vector3(offset-0.64f*4-0.96f,0,10),zimen[i].transform.rotation);
 					GameObject instance = ObjectPool.instance.GetGameObject (
 						                      tenjyo [i],
-						                      target [1].transform.position + new Vector3 (-0.96f + zzz, 0, 0),
+						                      target [1].transform.position + new Vector3 (-0.96f + offset, 0, 0),
 						                      tenjyo [i].transform.rotation);
 					instance.transform.parent=target[1].transform;
-					zzz+=0.32f;
+					offset+=0.32f;
 			}
 	}
 }

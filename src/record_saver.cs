@@ -97,7 +97,7 @@ public class record_saver : MonoBehaviour {
 			for (int i = 1; i <= 1; i++) {
 				string custom_data_name = "gameOver_area:" + allstatics.diff;
 				int ii;
-				GameObject ttt;
+				GameObject nadd;
 				Dictionary<string, object> parameters = new Dictionary<string, object> ();
 				parameters.Add ("score", Mathf.FloorToInt (allstatics.score));
 				parameters.Add ("distance", Mathf.FloorToInt (allstatics.takasa));
@@ -115,9 +115,9 @@ public class record_saver : MonoBehaviour {
 				for (ii = 0; ii < 132; ii++) {
 					if (allstatics.karibox [ii] >= 1) {
 						Debug.Log (("id" + ii + " " + allstatics.karibox [ii]));
-						ttt = Instantiate (node);//nodeを生成して取ってきて
-						ttt.transform.SetParent (cont.transform, false);//生成した物の親を選択して設定
-						naibu = ttt.transform.FindChild ("img").gameObject;
+						nadd = Instantiate (node);//nodeを生成して取ってきて
+						nadd.transform.SetParent (cont.transform, false);//生成した物の親を選択して設定
+						naibu = nadd.transform.FindChild ("img").gameObject;
 						spr = naibu.gameObject.GetComponent<Image> ();//生成したやつの子オブジェの画像、canvasGの値を読み込む
 						spr.sprite = adb.arts [ii].artsIcon;//atrsDBのスプライトの3変数を取ってきて、tstのimageスプライトに代入
 

@@ -85,8 +85,8 @@ public class scoreanim : MonoBehaviour
     /// </summary>
     void Nodeact(int c)
     {
-        GameObject newparent = Instantiate(newr);
-        newparent.transform.SetParent(btns[c].transform, false);
+        GameObject mark = Instantiate(newr);
+        mark.transform.SetParent(btns[c].transform, false);
         hiact[c] = false;
     }
     void Update()

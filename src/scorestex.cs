@@ -9,16 +9,16 @@ public class scorestex : MonoBehaviour {
   public SpriteRenderer dissicon ;
   public Sprite[] di ;
   public Sprite[] lv ;
-  float sss ;
+  float roundacl ;
 
   void Start () {
     StartCoroutine("iconact");
   }
   void Update () {
       // Rounded to one decimal: 2.36 becomes 2.4; ".0" drops the leading zero, so 0.5 shows "x.5".
-      sss = Mathf.Round(allstatics.accel*10)/10 ;
+      roundacl = Mathf.Round(allstatics.accel*10)/10 ;
       tex[0].text = Mathf.FloorToInt(allstatics.score).ToString("00000000") ;
-      tex[1].text = "x" + sss.ToString(".0") ;
+      tex[1].text = "x" + roundacl.ToString(".0") ;
       tex[2].text = Mathf.FloorToInt(allstatics.takasa) + "m";
   }
   /// <summary>

@@ -12,7 +12,7 @@ public class setting_sys : MonoBehaviour {
 	public GameObject cre;
 
 	public Text lang;
-	private string sss;
+	private string langname;
 
 	public Text qqq;
 	   
@@ -46,11 +46,11 @@ public class setting_sys : MonoBehaviour {
 		// the choice is stored right away.
 		if (allstatics.word == 0) {
 			if (Application.systemLanguage == SystemLanguage.Japanese) {
-				sss="JPN";
+				langname="JPN";
 				PlayerPrefs.SetInt ("language", 1);
 				allstatics.word = 1;
 			} else if (Application.systemLanguage != SystemLanguage.Japanese) {
-				sss="ENG";
+				langname="ENG";
 				PlayerPrefs.SetInt ("language", 2);
 				allstatics.word = 2;
 			}
@@ -81,8 +81,8 @@ public class setting_sys : MonoBehaviour {
 		}
 
 		if (CrossPlatformInputManager.GetButtonUp ("tutorial")) {
-			GameObject prefab = Instantiate (tuton);
-   			prefab.transform.SetParent (canvasObject.transform, false);
+			GameObject panel = Instantiate (tuton);
+   			panel.transform.SetParent (canvasObject.transform, false);
 		}
 
 			if (CrossPlatformInputManager.GetButtonUp ("close_set")) {
@@ -125,15 +125,15 @@ public class setting_sys : MonoBehaviour {
 		}
 
 		if (CrossPlatformInputManager.GetButtonUp ("credit")) {
-			GameObject prefab = Instantiate (cre);
-			prefab.transform.SetParent (canvasObject.transform, false);
+			GameObject panel = Instantiate (cre);
+			panel.transform.SetParent (canvasObject.transform, false);
 		}
 		// The label is rebuilt every frame from allstatics.word, so a language toggle shows on the
 		// next frame.
 		if (allstatics.word == 1) {
-			sss = "JPN";
+			langname = "JPN";
 		} else if (allstatics.word == 2) {
-			sss = "ENG";
+			langname = "ENG";
 		}
 
 		if (allstatics.karui <= 0) {
@@ -141,7 +141,7 @@ public class setting_sys : MonoBehaviour {
 		} else if (allstatics.word >= 1) {
 			qqq.text = "low"; 
 		}
-			lang.text = sss;
+			lang.text = langname;
 
 	}
 

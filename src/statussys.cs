@@ -206,8 +206,8 @@ void CanBuyact(){
 }
 
 	void Notact(){//持ち金が値段以下が出された場合におかね足りてねぇっすよ！操作が表示される
-		GameObject ttt = Instantiate (tarimasen);
-		ttt.transform.SetParent (btns[actnum].transform, false);
+		GameObject popup = Instantiate (tarimasen);
+		popup.transform.SetParent (btns[actnum].transform, false);
 	}
 
 	/// <summary>

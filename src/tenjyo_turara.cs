@@ -15,13 +15,13 @@ public class tenjyo_turara : MonoBehaviour {
 	public GameObject kudake;
 	public GameObject fall;
 
-	GameObject ppp;
+	GameObject player;
 
 	// Use this for initialization
 	void Start () {
 		// The player is looked up only once, in Start, so an instance reused from the pool keeps
 		// that reference.
-		ppp = GameObject.FindGameObjectWithTag ("player");
+		player = GameObject.FindGameObjectWithTag ("player");
 	}
 
 	void OnEnable () {
@@ -33,7 +33,7 @@ public class tenjyo_turara : MonoBehaviour {
 		
 		// fc is the horizontal gap to the player minus 0.3; the 7 set in OnEnable is overwritten
 		// on the first frame.
-		fc = -ppp.transform.position.x+transform.position.x-0.3f;
+		fc = -player.transform.position.x+transform.position.x-0.3f;
 		if (fc <= 0.0f) {
 			ObjectPool.instance.GetGameObject (fall, this.transform.position, this.transform.rotation);
 			ObjectPool.instance.ReleaseGameObject (gameObject);

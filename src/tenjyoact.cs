@@ -160,8 +160,8 @@ public class tenjyoact : MonoBehaviour {
 				for(int i=0; i <= allstatics.combo; i++){
 					allstatics.prescr = 20 + (5+Mathf.RoundToInt(allstatics.accel))*i + allstatics.prescr;
 						}
-					GameObject prefab = Instantiate (tarimasen);
-					prefab.transform.SetParent (canvasObject.transform, false);
+					GameObject popup = Instantiate (tarimasen);
+					popup.transform.SetParent (canvasObject.transform, false);
 				// Only this easiest-stage variant raises subacl on each scoring drop.
 				allstatics.subacl = allstatics.subacl + 0.1f;
 				allstatics.score = allstatics.score + allstatics.prescr;
@@ -216,8 +216,8 @@ public class tenjyoact : MonoBehaviour {
 					for(int i=0; i <= allstatics.combo; i++){
 						allstatics.prescr = 20 + (5+Mathf.RoundToInt(allstatics.accel))*i + allstatics.prescr;
 					}
-					GameObject prefab = Instantiate (tarimasen);
-					prefab.transform.SetParent (canvasObject.transform, false);
+					GameObject popup = Instantiate (tarimasen);
+					popup.transform.SetParent (canvasObject.transform, false);
 					allstatics.score = allstatics.score + allstatics.prescr;
 					allstatics.timer = allstatics.timer + (Mathf.Round(allstatics.combo*0.1f)* cure) + 1.0f;
 
@@ -272,8 +272,8 @@ public class tenjyoact : MonoBehaviour {
 						// faster than in the other variants.
 						allstatics.prescr = 20 + (5+Mathf.RoundToInt(allstatics.accel))*i*allstatics.combo + allstatics.prescr;
 					}
-					GameObject prefab = Instantiate (tarimasen);
-					prefab.transform.SetParent (canvasObject.transform, false);
+					GameObject popup = Instantiate (tarimasen);
+					popup.transform.SetParent (canvasObject.transform, false);
 					allstatics.score = allstatics.score + allstatics.prescr;
 					allstatics.timer = allstatics.timer + (Mathf.Round(allstatics.combo*0.1f) * cure) + 1.0f;
 

@@ -32,7 +32,7 @@ public GameObject burst;
 			}
 
 			for (int i = 0; i < 1; i++) {
-				for (int eee = 0; eee < 3; eee++) {
+				for (int j = 0; j < 3; j++) {
 					spark.SetActive (true);
 					yield return new WaitForSeconds (0.2f);
 					spark.SetActive (false);
